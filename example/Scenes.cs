@@ -90,7 +90,7 @@ public static class Scenes {
 		Make("background", 0, 0).AddComponent<BG_Space_Control>();
 		// missiles follow the ground on layer 9 
 		Make("ground", 150, -4.5f, "BG", 400, 1).layer = 9;
-		for (int i = 0; i < 4; i++) Weapons(Make("shooter" + i, 20 + 15 * i, -3.5f), i, 2, 9, enemyBullet, player);
+		for (int i = 0; i < 4; i++) Weapons(Make("shooter" + i, 20 + 15 * i, -3.5f), i, 3, 8, enemyBullet, player);
 		for (int i = 0; i < 7; i++) Spawn("enemySpawn" + i, 12 + 12 * i, i % 2 == 0 ? 2 : -1, enemy, 3);
 		for (int i = 0; i < 3; i++) Spawn("itemSpawn" + i, 18 + 24 * i, 0, item, 5);
 		GameObject sound = Make("soundController", 0, 0);

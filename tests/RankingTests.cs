@@ -18,4 +18,24 @@ public class RankingTests {
 		ScoreScript.InitScore();
 		Assert.Equal("TIE", PlayerPrefs.GetString("3HScoreName"));
 	}
+
+	[Fact]
+	public void AGameEndsWithItsScoreInPlaceAndAKeyReturnsToTheTitle() {
+		Play.Load("level01");
+		GameController.stageNum = 2;
+		GameController.playerScore = 4200;
+		Play.Keys("-");
+		GameController.stageClearFlag = true;
+		Play.Keys("- 6.1");
+		Assert.Equal("ranking", Application.loadedLevelName);
+		Assert.Equal(-1200, Play.Get<GUIText>("rank1").pixelOffset.x);
+		Play.Keys("- 2");
+		Assert.Equal(0, Play.Get<GUIText>("rank1").pixelOffset.x);
+		Assert.Contains("GGG      5000", Play.Get<GUIText>("rank7").text);
+		Assert.Contains("YOU      4200", Play.Get<GUIText>("rank8").text);
+		Assert.Contains("HHH      3000", Play.Get<GUIText>("rank9").text);
+		Assert.Contains("III      1000", Play.Get<GUIText>("rank10").text);
+		Play.Keys("x");
+		Assert.Equal("Title", Application.loadedLevelName);
+	}
 }
