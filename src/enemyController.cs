@@ -146,7 +146,33 @@ public class enemyController : MonoBehaviour {
 		
 	}
 	
+	// time the search step has run 
+	private float searchTime;
+	
 	public void  searchMode (int i){
+	
+		// get the speed and the search time 
+		float speed	= float.Parse(dataPairs[i][1]);
+		float delay	= float.Parse(dataPairs[i][2]);
+		
+		// move the enemy up or down toward the player's height 
+		Vector3 pos = transform.position;
+		float gap	= GameObject.Find("player").transform.position.y - pos.y;
+		float step	= speed * Time.deltaTime;
+		if( gap > step ) gap = step;
+		else if( gap < -step ) gap = -step;
+		pos.y 	+= gap;
+		transform.position = pos;
+		
+		searchTime += Time.deltaTime;
+		if( searchTime >= delay ){
+		
+			// search is complete 
+			searchTime		= 0;
+			
+			// move to next index 
+			index			+=  1;
+		}
 	}
 	
 }
