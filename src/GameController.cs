@@ -199,6 +199,9 @@ public class GameController : MonoBehaviour {
 		messageText.text = "GAME OVER" ;
 		yield return new WaitForSeconds(3.0f);	
 
+		// add score to the ranking data 
+		ScoreScript.AddScore("YOU", playerScore);
+
 		// These statics outlive LoadLevel, so they must be reset here for the next game.
 		stageNum = 1 ;	
 		playerLives = 3 ;
