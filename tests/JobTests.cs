@@ -95,6 +95,22 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void TwinShotsClimbAndTheLaserReplacesShotAndTwin() {
+		Play.Load("level01");
+		Play.Keys("-");
+		playerScript ship = Play.Get<playerScript>("player");
+		ship.powerUpActive(3);
+		Play.Keys("z", "- 0.1");
+		Assert.InRange(GameObject.Find("twin(Clone)").transform.position.y, 0.9f, 1.1f);
+		Assert.Equal(0, GameObject.Find("bullet(Clone)").transform.position.y);
+		ship.powerUpActive(4);
+		Play.Keys("- 1.6", "z");
+		Assert.NotNull(GameObject.Find("laser(Clone)"));
+		Assert.Null(GameObject.Find("bullet(Clone)"));
+		Assert.Null(GameObject.Find("twin(Clone)"));
+	}
+
+	[Fact]
 	public void AtMostFourHelpersEachFollowingTheOneBefore() {
 		Play.Load("level01");
 		Play.Keys("-");
