@@ -127,7 +127,8 @@ namespace UnityEngine {
 		// the nearest box on the mask's layers along the ray; a box holding the origin is not hit 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
 			hitInfo = default(RaycastHit);
-			float[] o = { origin.x, origin.y, origin.z }, d = { direction.normalized.x, direction.normalized.y, direction.normalized.z };
+			Vector3 n = direction.normalized;
+			float[] o = { origin.x, origin.y, origin.z }, d = { n.x, n.y, n.z };
 			foreach (GameObject g in GameObject.scene) {
 				Collider box = g.GetComponent<Collider>();
 				if (box == null || (layerMask & 1 << g.layer) == 0) continue;
