@@ -1,4 +1,6 @@
 // A stand-in for the Unity engine: the components the scripts use. Art and sound are blank.
+using System.Linq;
+
 namespace UnityEngine {
 
 	// a box of the given size centred on its object 
@@ -12,10 +14,7 @@ namespace UnityEngine {
 	// orthographic, 10 units high, as wide as the screen makes it 
 	public class Camera : Component {
 		public static Camera main {
-			get {
-				GameObject g = GameObject.scene.Find(o => o.GetComponent<Camera>() != null);
-				return g == null ? null : g.GetComponent<Camera>();
-			}
+			get { return GameObject.scene.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
 		}
 
 		public Vector3 WorldToViewportPoint(Vector3 position) {
