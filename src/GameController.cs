@@ -17,6 +17,8 @@ public class GameController : MonoBehaviour {
 	private cameraController mainCamera;	
 	private playerScript mainPlayer;
 	private bool bossAwake = false;
+	// the stage clear or the game over starts only once 
+	private bool stageEnd = false;
 	
 	// option manegement 
 	public int optionState 			= 0 ;
@@ -83,7 +85,7 @@ public class GameController : MonoBehaviour {
 		
 		
 		// stage clear eventHandler 
-		if( stageClearFlag ) StartCoroutine(stageClear());
+		if( stageClearFlag && !stageEnd ){ stageEnd = true ; StartCoroutine(stageClear()); }
 		
 		
 		// Option controll ==
@@ -124,7 +126,7 @@ public class GameController : MonoBehaviour {
 		
 		
 		// gameover 
-		if(playerLives <= -100 ) StartCoroutine(GameOverMode());
+		if(playerLives <= 0 && !stageEnd ){ stageEnd = true ; StartCoroutine(GameOverMode()); }
 
 		// pause Event Handler 
 		if( Input.GetKeyDown("p")) PauseMode();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 [System.Serializable]
 public class enemyController : MonoBehaviour {
@@ -79,7 +80,7 @@ public class enemyController : MonoBehaviour {
 		int data	= int.Parse(dataPairs[i][1]);
 		
 		// get delay time 
-		float delay	= float.Parse(dataPairs[i][2]);
+		float delay	= float.Parse(dataPairs[i][2], CultureInfo.InvariantCulture);
 		
 		// Play animation 
 		animation.Blend(animNames[data] );
@@ -104,7 +105,7 @@ public class enemyController : MonoBehaviour {
 		int data = int.Parse(dataPairs[i][1]);
 		
 		// get delay time 
-		float delay = float.Parse(dataPairs[i][2]);
+		float delay = float.Parse(dataPairs[i][2], CultureInfo.InvariantCulture);
 		
 		// move the enemy 
 		while(delay > 0 ){
@@ -152,8 +153,8 @@ public class enemyController : MonoBehaviour {
 	public void  searchMode (int i){
 	
 		// get the speed and the search time 
-		float speed	= float.Parse(dataPairs[i][1]);
-		float delay	= float.Parse(dataPairs[i][2]);
+		float speed	= float.Parse(dataPairs[i][1], CultureInfo.InvariantCulture);
+		float delay	= float.Parse(dataPairs[i][2], CultureInfo.InvariantCulture);
 		
 		// move the enemy up or down toward the player's height 
 		Vector3 pos = transform.position;

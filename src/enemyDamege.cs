@@ -39,15 +39,12 @@ public class enemyDamege : MonoBehaviour {
 	// kill 
 	public void Kill(){
 	
-	if(explosionPrefab){
+		// set the stageClear flag if this enemy is a boss 
+		if(boss ) GameController.stageClearFlag = true ;
 		
-			// set the stageClear flag if this enemy is a boss 
-			if(boss ) GameController.stageClearFlag = true ;
-			
-			// explosion object instutiate at the enemy's position 
-			Instantiate(explosionPrefab, transform.position , transform.rotation);
+		// explosion object instutiate at the enemy's position 
+		if(explosionPrefab) Instantiate(explosionPrefab, transform.position , transform.rotation);
 	
-			Destroy(gameObject);
-		}		
+		Destroy(gameObject);
 	}
 }

@@ -63,6 +63,11 @@ public class JobTests {
 		Assert.False(enemy);
 		Assert.Equal(100, GameController.playerScore);
 		Assert.NotNull(GameObject.Find("explosion(Clone)"));
+		// one with no explosion set goes all the same 
+		enemy = Spawned("enemySpawn0", new Vector3(1.2f, 0, 0));
+		enemy.GetComponent<enemyDamege>().explosionPrefab = null;
+		Play.Keys("z", "- 0.2");
+		Assert.False(enemy);
 	}
 
 	[Fact]
@@ -197,6 +202,11 @@ public class JobTests {
 		Assert.Equal(2, GameController.playerLives);
 		Play.Keys("down 1.5");
 		Assert.Equal(1, GameController.playerLives);
+		// the last life lost ends the game 
+		Play.Keys("up 0.5", "- 1", "down 0.6");
+		Assert.Equal("GAME OVER", Play.Get<GUIText>("message").text);
+		Play.Keys("- 3");
+		Assert.Equal("ranking", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -231,6 +241,7 @@ public class JobTests {
 		GameController.stageClearFlag = true;
 		Play.Keys("- 3.1");
 		Assert.Equal("GAME OVER", Play.Get<GUIText>("message").text);
+		Assert.Equal(3, GameController.stageNum);
 		Play.Keys("- 3");
 		Assert.Equal("ranking", Application.loadedLevelName);
 		Assert.Equal(1, GameController.stageNum);
@@ -255,6 +266,7 @@ public class JobTests {
 	[Fact]
 	public void TheViewScrollsTheBackgroundLoopsAndWhatLeavesIsRemoved() {
 		Play.Load("level01");
+		GameController.playerLives = 1000;
 		Play.Keys("-");
 		Transform explosion = Play.Get<playerScript>("player").explosion;
 		Object left = Object.Instantiate(explosion, Ship.position + new Vector3(-2, 0, 0), Quaternion.identity);
