@@ -64,7 +64,6 @@ public class GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	 public void Update () {
-		bool ck = true ;
 		timerText.text = "" + Time.timeSinceLevelLoad;
 
 		
@@ -89,7 +88,7 @@ public class GameController : MonoBehaviour {
 		
 		
 		// Option controll ==
-		if( optionHit == ck ) {
+		if( optionHit ) {
 		
 			optionState ++;
 			

@@ -10,8 +10,7 @@ public class enemyScript : MonoBehaviour
 	{
 		// Speed is scaled by frame time so enemies move the same distance per second at any frame
 		// rate.
-		float num = (float)enemySpeed * Time.deltaTime;
-		base.transform.Translate(Vector3.left * num);
+		base.transform.Translate(Vector3.left * enemySpeed * Time.deltaTime);
 		moveAction();
 	}
 
@@ -20,9 +19,8 @@ public class enemyScript : MonoBehaviour
 		// The PingPong term swings between 0 and 0.3, so subtracting 0.15 centres the bob on the
 		// current y; it is added to the live position each frame, so the offsets accumulate rather
 		// than oscillate about a fixed line.
-		float num = base.transform.position.y + Mathf.PingPong(Time.time / 2f, 0.3f) - 0.15f;
 		Vector3 position = base.transform.position;
-		position.y = num;
+		position.y += Mathf.PingPong(Time.time / 2f, 0.3f) - 0.15f;
 		base.transform.position = position;
 	}
 }

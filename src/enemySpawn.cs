@@ -31,9 +31,8 @@ public class enemySpawn : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		checkTarget();
-		if (spawnFlag == flag)
+		if (spawnFlag)
 		{
 			// The timer is checked before it is advanced, so the first timed spawn comes one full
 			// spawnDelay after the player enters range.

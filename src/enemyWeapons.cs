@@ -32,33 +32,31 @@ public class enemyWeapons : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (bulletActive)
 		{
 			checkTarget();
-			if (shootFlag == flag)
+			if (shootFlag)
 			{
 				// The timer only advances while the target is in range, so time spent out of range
 				// does not count toward the next volley.
-				if (weapon_Fire_Timer >= (float)fireDelay)
+				if (weapon_Fire_Timer >= fireDelay)
 				{
 					weapon_Fire_Timer = 0f;
 					// Styles are 0 single aimed shot, 1 three-way spread, 2 twelve-way ring, 3
 					// timed burst; any other value fires nothing but still resets the timer.
-					int num = bulletStyle;
-					if (num == 0)
+					if (bulletStyle == 0)
 					{
 						shoot();
 					}
-					else if (num == 1)
+					else if (bulletStyle == 1)
 					{
 						way3Shoot();
 					}
-					else if (num == 2)
+					else if (bulletStyle == 2)
 					{
 						way12Shoot();
 					}
-					else if (num == 3)
+					else if (bulletStyle == 3)
 					{
 						// The burst runs as a coroutine so its 0.1 second gaps do not stall
 						// Update; a new burst can overlap one still running if fireDelay is
@@ -91,8 +89,6 @@ public class enemyWeapons : MonoBehaviour
 	{
 		if (bulletPrefab != null)
 		{
-			Vector3 position = target.position - base.transform.position;
-			Vector3 vector = base.transform.TransformDirection(position.normalized);
 			// The bullet is aimed by LookAt after spawning, so the prefab's own rotation only
 			// matters for the first frame.
 			UnityEngine.Object @object = Instantiate(original: bulletPrefab, position: base.transform.position, rotation: base.transform.rotation);

@@ -29,21 +29,21 @@ public class missileScript : MonoBehaviour
 				// forward push; at exactly 0.5 it gets neither.
 				if (distance > 0.5f)
 				{
-					base.transform.Translate(Vector3.down * (float)bulletSpeed * Time.deltaTime);
+					base.transform.Translate(Vector3.down * bulletSpeed * Time.deltaTime);
 				}
 				else if (distance < 0.5f)
 				{
-					base.transform.Translate(Vector3.right * (float)bulletSpeed * Time.deltaTime);
+					base.transform.Translate(Vector3.right * bulletSpeed * Time.deltaTime);
 				}
 			}
 		}
 		else
 		{
-			base.transform.Translate(Vector3.down * (float)bulletSpeed * Time.deltaTime);
+			base.transform.Translate(Vector3.down * bulletSpeed * Time.deltaTime);
 		}
 		// Forward motion applies every frame on top of the ground-following step, so near ground
 		// the missile moves forward at double speed.
-		base.transform.Translate(Vector3.right * (float)bulletSpeed * Time.deltaTime);
+		base.transform.Translate(Vector3.right * bulletSpeed * Time.deltaTime);
 		// Calling this each frame reschedules destruction, but the missile is still removed within
 		// about 5 seconds.
 		UnityEngine.Object.Destroy(base.gameObject, 5f);
@@ -53,8 +53,7 @@ public class missileScript : MonoBehaviour
 	{
 		if (otherObject.gameObject.tag == "enemy")
 		{
-			Transform transform = null;
-			transform = (Instantiate(original: explosion, position: base.transform.position, rotation: base.transform.rotation) as Transform);
+			Instantiate(original: explosion, position: base.transform.position, rotation: base.transform.rotation);
 			// DontRequireReceiver lets the hit succeed on enemies that have no ApplyDamage
 			// handler.
 			otherObject.gameObject.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);

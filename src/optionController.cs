@@ -29,9 +29,8 @@ public class optionController : MonoBehaviour
 		}
 		// Adding the scroll speed keeps helpers moving with the camera even while they hold
 		// position.
-		float num3 = base.transform.position.x + Time.deltaTime * playerScript.playerConstSpeed;
 		Vector3 position2 = base.transform.position;
-		position2.x = num3;
+		position2.x += Time.deltaTime * playerScript.playerConstSpeed;
 		base.transform.position = position2;
 	}
 }

@@ -24,7 +24,7 @@ public class rankingScript : MonoBehaviour
 		string[] array2 = new string[10] { "AAA", "BBB", "CCC", "DDD", "EEE", "FFF", "GGG", "HHH", "III", "JJJ" };
 		ScoreScript.InitScore();
 		ScoreScript.PrintScore();
-		for (int i = 0; i < 10; i = checked(i + 1))
+		for (int i = 0; i < 10; i++)
 		{
 			// Saved scores use keys built from the rank index, such as 0HScore and 0HScoreName; a
 			// missing rank keeps its default.
@@ -76,8 +76,7 @@ public class rankingScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (rankAnimFlag == flag)
+		if (rankAnimFlag)
 		{
 			// The flag is cleared inside the coroutine on its first step, so it starts only once.
 			StartCoroutine_Auto(rankAnim());

@@ -139,9 +139,5 @@ namespace UnityEngine {
 		public void Rotate(float x, float y, float z) {
 			rotation = rotation * Quaternion.AngleAxis(y, Vector3.up) * Quaternion.AngleAxis(x, Vector3.right) * Quaternion.AngleAxis(z, Vector3.forward);
 		}
-
-		public Vector3 TransformDirection(Vector3 direction) {
-			return rotation * direction;
-		}
 	}
 }
